@@ -105,7 +105,7 @@ public class CarsView : ViewMono
     RectTransform btnNextRct;
     Vector3 btnNextPos;
 
-    string Max;
+    string Max = "Max";
 
     protected override void Awake()
     {
@@ -345,6 +345,14 @@ public class CarsView : ViewMono
             case "btnSign4":
                 OnBtnSign();
                 OnSendMessage(ViewEvent.Sign, 4);
+                break;
+            case "btnSign5":
+                OnBtnSign();
+                OnSendMessage(ViewEvent.Sign, 5);
+                break;
+            case "btnSign6":
+                OnBtnSign();
+                OnSendMessage(ViewEvent.Sign, 6);
                 break;
             case "btnSignClose":
                 OnBtnSign();

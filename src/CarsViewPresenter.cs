@@ -1,6 +1,5 @@
 using System;
 using UnityEngine.UI;
-using DG.Tweening;
 using UnityEngine;
 
 /// <summary>

@@ -1,5 +1,3 @@
-using Boxes;
-using PsychoEngine;
 using UnityEngine;
 
 /// <summary>
@@ -52,7 +50,34 @@ public enum ViewEvent
     CameraChange,
     ControlChange,
     Level,
-
+    Back,
+    Next,
+    PreCar,
+    NextCar,
+    BuyCar,
+    ColorRest,
+    ShowColor,
+    ChangeColor,
+    ApplyColor,
+    Upgrade,
+    Bonus,
+    OpenShop,
+    Set,
+    ShowSign,
+    Sign,
+    Left,
+    Right,
+    Brake,
+    Throttle,
+    Pause,
+    Full,
+    Horn,
+    SelectedMap,
+    SelectedType,
+    Locked,
+    Exit,
+    MoreGame,
+    Shop,
 }
 
 public enum AIType

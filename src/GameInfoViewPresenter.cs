@@ -1,5 +1,4 @@
 using UnityEngine;
-using DG.Tweening;
 
 /// <summary>
 /// Thin pass-through from game code to the status panel; each call only forwards a value to the

@@ -4,6 +4,17 @@ using UnityEngine.SceneManagement;
 
 public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseView>
 {
+    /// <summary>
+    /// A race starts with the camera, control set and mirrors stored in the settings.
+    /// </summary>
+    protected override void InitPanel()
+    {
+        base.InitPanel();
+        SetDefCamera(SetManager.Instance.CameraType);
+        SetDefController();
+        SetManager.Instance.SetUseMirrors(SetManager.Instance.UseMirrors);
+    }
+
     protected override void Execute(ViewEvent ve, object o)
     {
         switch (ve)

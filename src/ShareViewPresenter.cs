@@ -1,5 +1,4 @@
 using System;
-using Stores;
 using UnityEngine;
 
 public class ShareViewPresenter : ViewPresenterMono<ShareViewPresenter, ShareView>

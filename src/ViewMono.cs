@@ -193,4 +193,9 @@ public class ViewMono : MonoBehaviour {
             ViewObject.SetActive(false);
         }
     }
+
+    public bool IsShow
+    {
+        get { return ViewObject.activeSelf; }
+    }
 }
