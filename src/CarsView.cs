@@ -228,9 +228,8 @@ public class CarsView : ViewMono
                 OnSendMessage(ViewEvent.FreeCoins, null);
             break;
             case btnColorClose:
-                OnSendMessage(ViewEvent.ColorRest, null);
-                OnBtnShowColor();
-            break;
+                // Closes the colour panel as Back does, which also brings back the panels it hid.
+                goto case btnBack;
             case btnUpSpeed:
                 // The upgrade argument picks the stat: 0 speed, 1 brake, 2 fuel, 3 acceleration.
                 OnSendMessage(ViewEvent.Upgrade, 0);
