@@ -92,11 +92,6 @@ namespace UnityEngine
             }
             go.destroyed = true;
         }
-
-        public static T[] FindObjectsOfType<T>()
-        {
-            return Engine.objects.ToArray().SelectMany(o => o.components).OfType<T>().ToArray();
-        }
     }
 
     public class GameObject : Object
