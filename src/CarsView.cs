@@ -644,10 +644,10 @@ public class CarsView : ViewMono
             }
             else
             {
-                // Same hour on both clocks starts from a full 24 hours. The minute and second
-                // borrows below then bring it down, for example to 23:50 when now is ten minutes
-                // past the last minute.
-                h = 24;
+                // Same hour on both clocks: a full 24 hours when now is past the last minute and
+                // second (the borrows below bring it down, for example to 23:50 ten minutes on),
+                // none when now is still before it on the next day.
+                h = now.TimeOfDay < last.TimeOfDay ? 0 : 24;
             }
 
             if (now.Minute > last.Minute)
@@ -705,9 +705,9 @@ public class CarsView : ViewMono
                 {
                     m = 59;
                     --h;
-                    // When the hours run out on slots 0 to 3, the current slot's button appears
-                    // and the texts for slots up to it are hidden.
-                    if(h < 0 && dayNum < 4)
+                    // When the hours run out on any of the seven slots, the current slot's button
+                    // appears and the texts for slots up to it are hidden.
+                    if(h < 0 && dayNum < 7)
                     {
                         ButtonDict["btnSign" + dayNum].gameObject.SetActive(true);
                         for (int i = 0; i <= dayNum; ++i)

@@ -367,8 +367,8 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
 
     public void BonusStart()
     {
-        // GetTickets(1) runs first. IsOK is read only when it returns true.
-        if(PlayerManager.Instance.GetTickets(1)&&ViewComponent.bonus.IsOK)
+        // IsOK runs first, so a ticket is taken only when the draw can start.
+        if(ViewComponent.bonus.IsOK&&PlayerManager.Instance.GetTickets(1))
         {
             ViewComponent.bonus.StartBonusGame();
             UpdateTickets();
@@ -438,6 +438,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
                 CarsViewPresenter.Instance.UpdateCoin();
                 break;
         }
+        UpdateTickets();
     }
 
     public void ShowSign()
@@ -464,8 +465,8 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
         else if (dt.Day > PlayerManager.Instance.player.Day)
         {
             int A, B;
-            A = 24 - dt.Hour;
-            B = dt.Hour;
+            A = dt.Hour;
+            B = 24 - PlayerManager.Instance.player.Hour;
             if (A + B > 24)
             {
                 return true;

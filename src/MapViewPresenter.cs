@@ -99,7 +99,7 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter,MapView>
         // A locked map cannot be selected; currentMap stays unchanged.
         if (MapManager.Instance.mapList[i].Locked)
         {
-            ViewPresenterMono<TipViewPresenter, TipView>.Instance.UpdateTipMessage("UnLocked");
+            ViewPresenterMono<TipViewPresenter, TipView>.Instance.UpdateTipMessage("Locked");
         }
         else
         {

@@ -127,18 +127,28 @@ public class GarageTest : GameTest
     [Fact]
     public void CountsDownFromTheLastSignIn()
     {
-        DateTime last = DateTime.Now.AddHours(-1);
         Player.SignDay = 2;
+        SignedAt(DateTime.Now.AddHours(-1));
+        Type("btnShowSign");
+        Assert.Contains(Text("txtSign2"), new[] { "23:00:00", "22:59:59" });
+        Assert.True(Shown("imgGetSign1"));
+        Assert.False(Shown("btnSign2"));
+
+        // Yesterday, later in this same hour: under an hour is left.
+        DateTime yesterday = DateTime.Now.AddDays(-1);
+        SignedAt(new DateTime(yesterday.Year, yesterday.Month, yesterday.Day, yesterday.Hour, 59, 59));
+        Type("btnSignClose", "btnShowSign");
+        Assert.StartsWith("00:", Text("txtSign2"));
+    }
+
+    static void SignedAt(DateTime last)
+    {
         Player.Year = last.Year;
         Player.Month = last.Month;
         Player.Day = last.Day;
         Player.Hour = last.Hour;
         Player.Minute = last.Minute;
         Player.Second = last.Second;
-        Type("btnShowSign");
-        Assert.Contains(Text("txtSign2"), new[] { "23:00:00", "22:59:59" });
-        Assert.True(Shown("imgGetSign1"));
-        Assert.False(Shown("btnSign2"));
     }
 
     [Fact]
@@ -161,7 +171,7 @@ public class GarageTest : GameTest
     [Fact]
     public void DrawsABonusForATicket()
     {
-        Type("btnBonus", "btnBonusStart");
+        Type("btnBonus", "btnBonusStart", "btnBonusStart");
         Assert.Equal(2, Player.Tickets);
         Assert.Equal("2", Text("txtTickets"));
         Type("wait 2");

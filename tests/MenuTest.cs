@@ -89,7 +89,7 @@ public class MenuTest : GameTest
         Assert.False(Shown("imgLocked0"));
         Assert.Equal(Position("btnMap0"), Position("imgMapBg"));
 
-        Assert.Contains("UnLocked", Type("btnMap1"));
+        Assert.Contains("txtTip: Locked", Type("btnMap1"));
         Assert.Equal(0, MapManager.Instance.currentMap.Id);
 
         Type("btnLocked1");
