@@ -39,7 +39,7 @@ public class GameViewPresenter : ViewPresenterMono<GameViewPresenter, GameView>
                 {
                     // Hides this screen before showing the pause screen.
                     HidePanel();
-                    ViewPresenterMono<PauseViewPresenter, PauseView>.Instance.ShowPanel();
+                    PauseViewPresenter.Instance.ShowPanel();
 
                     SoundManager.Instance.PlayAudio(SoundManager.Instance.Click);
                 }

@@ -34,7 +34,7 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter,MapView>
             case ViewEvent.Back:
                 {
                     HidePanel();
-                    ViewPresenterMono<CarsViewPresenter, CarsView>.Instance.ShowPanel();
+                    CarsViewPresenter.Instance.ShowPanel();
                 }
                 break;
             case ViewEvent.SelectedMap:
@@ -64,7 +64,7 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter,MapView>
                 break;
             case ViewEvent.OpenShop:
                 {
-                    ViewPresenterMono<ShopViewPresenter, ShopView>.Instance.ShowPanel();
+                    ShopViewPresenter.Instance.ShowPanel();
                     HidePanel();
                 }
                 break;
@@ -89,7 +89,7 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter,MapView>
         }
         else
         {
-            ViewPresenterMono<TipViewPresenter, TipView>.Instance.UpdateTipMessage("NOT Enough Coins");
+            TipViewPresenter.Instance.UpdateTipMessage("NOT Enough Coins");
         }
     }
 
@@ -99,7 +99,7 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter,MapView>
         // A locked map cannot be selected; currentMap stays unchanged.
         if (MapManager.Instance.mapList[i].Locked)
         {
-            ViewPresenterMono<TipViewPresenter, TipView>.Instance.UpdateTipMessage("Locked");
+            TipViewPresenter.Instance.UpdateTipMessage("Locked");
         }
         else
         {
