@@ -384,8 +384,7 @@ public class CarsView : ViewMono
     public void ShowCar(int id)
     {
         DestroyCar();
-        GameObject wb = GameObject.Instantiate(GameContext.gameContext.playShare[id].gameObject);
-        CurrCarObj = wb;
+        CurrCarObj = GameObject.Instantiate(GameContext.gameContext.playShare[id].gameObject);
         // The preview's listener is turned off so it does not compete with the scene's own
         // listener.
         CurrCarObj.GetComponent<AudioListener>().enabled = false;

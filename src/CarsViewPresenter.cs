@@ -83,8 +83,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
                 break;
             case ViewEvent.Upgrade:
                 // o must be a boxed int from 0 to 3. The unboxing cast throws for any other type.
-                int i = (int)o;
-                Upgrade(i);
+                Upgrade((int)o);
                 break;
             case ViewEvent.Bonus:
                 BonusStart();
@@ -133,8 +132,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
                 ShowSign();
                 break;
             case ViewEvent.Sign:
-                int day = (int)o;
-                GetSignAward(day);
+                GetSignAward((int)o);
                 break;
         }
         // Plays after every event, including ones no case handles.

@@ -13,26 +13,22 @@ public class GameViewPresenter : ViewPresenterMono<GameViewPresenter, GameView>
         {
             case ViewEvent.Left:
                 {
-                    bool flag = bool.Parse(o.ToString());
-                    UseLeftController(flag);
+                    UseLeftController(bool.Parse(o.ToString()));
                 }
                 break;
             case ViewEvent.Right:
                 {
-                    bool flag = bool.Parse(o.ToString());
-                    UseRightController(flag);
+                    UseRightController(bool.Parse(o.ToString()));
                 }
                 break;
             case ViewEvent.Brake:
                 {
-                    bool flag = bool.Parse(o.ToString());
-                    SetBrakeState(flag);
+                    SetBrakeState(bool.Parse(o.ToString()));
                 }
                 break;
             case ViewEvent.Throttle:
                 {
-                    bool flag = bool.Parse(o.ToString());
-                    SetThrottle(flag);
+                    SetThrottle(bool.Parse(o.ToString()));
                 }
                 break;
             case ViewEvent.Pause:
@@ -46,8 +42,7 @@ public class GameViewPresenter : ViewPresenterMono<GameViewPresenter, GameView>
                 break;
             case ViewEvent.Full:
                 {
-                    bool flag = bool.Parse(o.ToString());
-                    UseFull(flag);
+                    UseFull(bool.Parse(o.ToString()));
                 }
                 break;
             case ViewEvent.Horn:
@@ -59,8 +54,7 @@ public class GameViewPresenter : ViewPresenterMono<GameViewPresenter, GameView>
                 {
                     // Unlike the other cases this is a direct cast, so o must be a boxed bool; a
                     // string payload throws InvalidCastException.
-                    bool flag = (bool)o;
-                    if (flag)
+                    if ((bool)o)
                     {
                         GameMgr.Instance.SetCameraParent();
                     }

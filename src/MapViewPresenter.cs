@@ -41,20 +41,17 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter,MapView>
                 {
                     // The index payload must be a boxed int; it is used unchecked as a mapList
                     // index, so an out-of-range value throws.
-                    int i = (int)o;
-                    SelectedMap(i);
+                    SelectedMap((int)o);
                 }
                 break;
             case ViewEvent.SelectedType:
                 {
-                    int i = (int)o;
-                    SelectedType(i);
+                    SelectedType((int)o);
                 }
                 break;
             case ViewEvent.Locked:
                 {
-                    int i = (int)o;
-                    UnLockedMap(i);
+                    UnLockedMap((int)o);
                 }
                 break;
             case ViewEvent.FreeCoins:

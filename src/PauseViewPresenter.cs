@@ -58,9 +58,7 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
                 SetDefCamera(index);
                 break;
             case ViewEvent.ControlChange:
-                int controlType = (int) o;
-                
-                SetManager.Instance.ControlType = controlType;
+                SetManager.Instance.ControlType = (int) o;
                 SetDefController();
                 break;
             case ViewEvent.Game1:
@@ -123,8 +121,7 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
     /// </summary>
     public void SetDefController()
     {
-        int ty = SetManager.Instance.ControlType;
-        switch (ty)
+        switch (SetManager.Instance.ControlType)
         {
             case 0:
                 SetTiltController();

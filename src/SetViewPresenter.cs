@@ -26,12 +26,10 @@ public class SetViewPresenter : ViewPresenterMono<SetViewPresenter, SetView>
                 ViewComponent.UpdateMirrors(SetManager.Instance.UseMirrors);
                 break;
             case ViewEvent.CameraChange:
-                int index = (int) o;
-                SetManager.Instance.CameraType = index;
+                SetManager.Instance.CameraType = (int) o;
                 break;
             case ViewEvent.ControlChange:
-                int controlType = (int) o;
-                SetManager.Instance.ControlType = controlType;
+                SetManager.Instance.ControlType = (int) o;
                 break;
             default:
                 break;

@@ -88,8 +88,7 @@ public class ViewMono : MonoBehaviour {
     {
         if (ButtonDict.ContainsKey(key))
         {
-            Button btn = ButtonDict[key];
-            return btn;
+            return ButtonDict[key];
         }
         return null;
     }
@@ -151,8 +150,7 @@ public class ViewMono : MonoBehaviour {
     {
         if (ButtonDict.ContainsKey(key))
         {
-            Button btn = ButtonDict[key];
-            btn.interactable = flag;
+            ButtonDict[key].interactable = flag;
         }
     }
 
@@ -160,8 +158,7 @@ public class ViewMono : MonoBehaviour {
     {
         if (ButtonDict.ContainsKey(key))
         {
-            Button btn = ButtonDict[key];
-            btn.gameObject.SetActive(flag);
+            ButtonDict[key].gameObject.SetActive(flag);
         }
     }
 
@@ -169,8 +166,7 @@ public class ViewMono : MonoBehaviour {
     {
         if (ImgDict.ContainsKey(key))
         {
-            Image img = ImgDict[key];
-            img.gameObject.SetActive(flag);
+            ImgDict[key].gameObject.SetActive(flag);
         }
     }
 
