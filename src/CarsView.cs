@@ -151,7 +151,7 @@ public class CarsView : ViewMono
                 // The buy button is placed 200 units below its cached position and slides back up
                 // over 0.3 seconds.
                 btnBuyCarRct.localPosition = new Vector3(btnBuyCarPos.x, btnBuyCarPos.y - 200, btnBuyCarPos.z);
-                UIAnimation.Instance.TransfromPosition(btnBuyCarRct, btnBuyCarRct.localPosition, btnBuyCarPos, 0.3F);
+                UIAnimation.Instance.TransformPosition(btnBuyCarRct, btnBuyCarRct.localPosition, btnBuyCarPos, 0.3F);
                 objLock.SetActive(true);
                 objUnLocked.SetActive(false);
             }
@@ -204,7 +204,7 @@ public class CarsView : ViewMono
                     ImgDict[imgUp].gameObject.SetActive(false);
                     ButtonDict[btnPreCar].gameObject.SetActive(true);
                     ButtonDict[btnNextCar].gameObject.SetActive(true);
-                    UIAnimation.Instance.TransfromPosition(imgCarInfoRct, imgCarInfoRct.localPosition, imgCarInfoPos, 0.2f);
+                    UIAnimation.Instance.TransformPosition(imgCarInfoRct, imgCarInfoRct.localPosition, imgCarInfoPos, 0.2f);
                 }
                 else
                 {
@@ -520,7 +520,7 @@ public class CarsView : ViewMono
         // The next button starts 100 units to the right of its cached position and slides in over
         // 0.2 seconds.
         Vector3 nextBtnLoc = new Vector3(btnNextPos.x + 100, btnNextPos.y, btnNextPos.z);
-        UIAnimation.Instance.TransfromPosition(btnNextRct, nextBtnLoc, btnNextPos, 0.2f);
+        UIAnimation.Instance.TransformPosition(btnNextRct, nextBtnLoc, btnNextPos, 0.2f);
 	}
 
     public override void HidePanel()
@@ -542,8 +542,8 @@ public class CarsView : ViewMono
         // The upgrade panel rises 200 units into place while the info panel moves to the
         // imgCarInfoToPos marker. The back handler returns the info panel to its cached spot.
         imgUpRct.localPosition = new Vector3(imgUpPos.x, imgUpPos.y - 200, imgUpPos.z);
-        UIAnimation.Instance.TransfromPosition(imgUpRct, imgUpRct.localPosition, imgUpPos, 0.3f);
-        UIAnimation.Instance.TransfromPosition(imgCarInfoRct, imgCarInfoPos, imgCarInfoToUpPos, 0.3f);
+        UIAnimation.Instance.TransformPosition(imgUpRct, imgUpRct.localPosition, imgUpPos, 0.3f);
+        UIAnimation.Instance.TransformPosition(imgCarInfoRct, imgCarInfoPos, imgCarInfoToUpPos, 0.3f);
     }
 
     /// <summary>
@@ -722,10 +722,10 @@ public class CarsView : ViewMono
         }
     }
 
-    void SelectColor(Color secletColor)
+    void SelectColor(Color selectedColor)
     {
         ButtonDict[btnApplyColor].interactable = true;
-        OnSendMessage(ViewEvent.ChangeColor, secletColor);
+        OnSendMessage(ViewEvent.ChangeColor, selectedColor);
     }
 
     void ShowBonus(bool isShow)

@@ -62,7 +62,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
                 BuyCar();
                 break;
             case ViewEvent.FreeCoins:
-                GameManager.GetFreeCoint();
+                GameManager.GetFreeCoins();
                 break;
             // Throws away an unapplied color preview by repainting with the car's saved color.
             case ViewEvent.ColorRest:
@@ -123,7 +123,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
                 ShopViewPresenter.Instance.ShowPanel();
                 break;
             case ViewEvent.Set:
-                SetViewPresenter.Instance.ShowSeting();
+                SetViewPresenter.Instance.ShowSettings();
                 break;
             case ViewEvent.Game2:
                 GameManager.OpenDownload("com.example.game2");
@@ -462,14 +462,14 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
         }
         else if (dt.Day > PlayerManager.Instance.player.Day)
         {
-            int A, B;
-            A = dt.Hour;
-            B = 24 - PlayerManager.Instance.player.Hour;
-            if (A + B > 24)
+            int nowHour, savedHoursLeft;
+            nowHour = dt.Hour;
+            savedHoursLeft = 24 - PlayerManager.Instance.player.Hour;
+            if (nowHour + savedHoursLeft > 24)
             {
                 return true;
             }
-            else if (A + B == 24)
+            else if (nowHour + savedHoursLeft == 24)
             {
                 if (dt.Minute > PlayerManager.Instance.player.Minute)
                 {

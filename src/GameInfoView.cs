@@ -51,7 +51,7 @@ public class GameInfoView : ViewMono
         SetImageState("imgHighSpeed", b);
     }
 
-    public void ShowTimeOrDisantce(bool b)
+    public void ShowTimeOrDistance(bool b)
     {
         SetImageState("imgTimeBg", b);
         SetImageState("imgDistance", !b);

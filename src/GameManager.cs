@@ -39,7 +39,7 @@ public static class GameManager
     /// Plays the rewarded video; once it is watched, gives the free coins and shows them on the
     /// screens of the scene.
     /// </summary>
-    public static void GetFreeCoint()
+    public static void GetFreeCoins()
     {
         Ads.ads.ShowRewardedVideo(() =>
         {

@@ -56,7 +56,7 @@ public class MapViewPresenter : ViewPresenterMono<MapViewPresenter,MapView>
                 break;
             case ViewEvent.FreeCoins:
                 {
-                    GameManager.GetFreeCoint();
+                    GameManager.GetFreeCoins();
                 }
                 break;
             case ViewEvent.OpenShop:

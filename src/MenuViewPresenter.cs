@@ -84,10 +84,10 @@ public class MenuViewPresenter : ViewPresenterMono<MenuViewPresenter, MenuView>
                 break;
             // Settings and Shop play no click sound here.
             case ViewEvent.Set:
-                SetViewPresenter.Instance.ShowSeting();
+                SetViewPresenter.Instance.ShowSettings();
                 break;
             case ViewEvent.FreeCoins:
-                GameManager.GetFreeCoint();
+                GameManager.GetFreeCoins();
                 SoundManager.Instance.PlayAudio("click");
                 break;
             case ViewEvent.Game1:

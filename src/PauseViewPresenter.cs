@@ -71,7 +71,7 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
                 GameManager.ShowAchievementsRequested(OverViewPresenter.Instance.Score());
                 break;
             case ViewEvent.FreeCoins:
-                GameManager.GetFreeCoint();
+                GameManager.GetFreeCoins();
                 break;
         }
         // The click plays after every event, including ones with no case.

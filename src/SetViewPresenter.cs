@@ -44,7 +44,7 @@ public class SetViewPresenter : ViewPresenterMono<SetViewPresenter, SetView>
     /// Brings every control in line with the stored settings. The sliders read their values
     /// straight from the audio sources.
     /// </summary>
-    public void ShowSeting()
+    public void ShowSettings()
     {
         ViewComponent.ShowSetWindow();
         ViewComponent.UpdateSound(SetManager.Instance.SoundMute);

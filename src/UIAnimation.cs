@@ -17,7 +17,7 @@ public class UIAnimation : MonoBehaviour
         Instance = this;
     }
 
-    public void TransfromPosition(RectTransform rect, Vector3 from, Vector3 to, float seconds)
+    public void TransformPosition(RectTransform rect, Vector3 from, Vector3 to, float seconds)
     {
         moves[rect] = ++lastMove;
         StartCoroutine(Move(rect, from, to, seconds, lastMove));

@@ -75,7 +75,7 @@ public class RaceTest : GameTest
         Assert.Equal(new Color(1, 0, 0), Program.Find<Image>("imgTimeBg").color);
 
         info.ShowOrHideHighSpeed(false);
-        info.ShowTimeOrDisantce(false);
+        info.ShowTimeOrDistance(false);
         info.UpdateDistance(1.5f);
         Assert.False(Shown("txtHighSpeed"));
         Assert.False(Shown("txtTime"));
